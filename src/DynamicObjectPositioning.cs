@@ -60,9 +60,7 @@ public class DynamicObjectPositioning : MonoBehaviour {
 			} else if (offsetSize == OffsetSize.center) {
 				offset = 0;
 			}else if(offsetSize == OffsetSize.custom){
-				// Custom is negated, so a positive customOffset pushes the object past the chosen
-				// border instead of inward.
-				offset = -customOffset;
+				offset = customOffset;
 			}
 
 			if(edge == Edge.leftEdge){

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class MainMenuTests {
@@ -91,6 +92,12 @@ public class MainMenuTests {
 		Assert.Contains("[text] Novci: 100", screen[1]);
 		Assert.Equal("key Escape\n[hide] PopupCanvasInfo(Clone)", screen[2]);
 		Assert.Equal("key Escape\n[show] ExitPanel", screen[3]);
+	}
+
+	[Fact]
+	public void InfoPopupShowsNoCoinsWhereNoneAreSaved() {
+		string screen = Engine.Run(() => { }, () => Object.Instantiate(Resources.Load("PopupCanvasInfo")));
+		Assert.Contains("[text] Novci: 0", screen);
 	}
 
 	[Fact]
