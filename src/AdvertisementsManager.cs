@@ -99,8 +99,8 @@ public class AdvertisementsManager : MonoBehaviour
     private bool isAppNextLoaded = false;
 
     /// <summary>
-    /// Set when AdMob reports a reward. Coins are added only through Reward(), so this flag alone
-    /// does not change the balance.
+    /// Set when AdMob reports a reward. Update pays it through Reward() on the main thread and
+    /// clears it.
     /// </summary>
     private bool shouldRewardUser = false;
 
@@ -143,6 +143,15 @@ public class AdvertisementsManager : MonoBehaviour
         ConfigureAdColony();
         InitializeAppLovin();
         SetupChartboostHandlers();
+    }
+
+    void Update()
+    {
+        if (shouldRewardUser)
+        {
+            shouldRewardUser = false;
+            Reward();
+        }
     }
 
     #region ADMOB FUNCTIONS
@@ -1115,7 +1124,8 @@ public class AdvertisementsManager : MonoBehaviour
 
     /// <summary>
     /// Rewarded order: AdColony, then AppLovin, Chartboost and AdMob. AdColony, AppLovin and
-    /// Chartboost grant coins through their own callbacks. AdMob only sets shouldRewardUser.
+    /// Chartboost grant coins through their own callbacks. AdMob sets shouldRewardUser, which
+    /// Update pays.
     /// </summary>
     public void ShowRewardedVideo()
     {
