@@ -22,12 +22,12 @@ static class Program {
 		UnityPlayer.Start(MainMenu);
 		string line;
 		while (!UnityPlayer.hasQuit && (line = Console.ReadLine()) != null) {
-			// Typed lines that come from a file or a pipe are shown above what they do.
-			if (Console.IsInputRedirected)
-				Console.WriteLine("> " + line);
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
+			// Typed lines that come from a file or a pipe are shown above what they do.
+			if (Console.IsInputRedirected)
+				Console.WriteLine("> " + line);
 			try {
 				switch (words[0]) {
 				case "click":

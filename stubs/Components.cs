@@ -77,11 +77,7 @@ namespace UnityEngine {
 
 		public Sprite sprite {
 			get { return shown; }
-			set {
-				if (shown != value)
-					UnityPlayer.Print("[sprite] " + name + ": " + value?.name);
-				shown = value;
-			}
+			set { UnityPlayer.Show(ref shown, value, "[sprite] " + name + ": " + value?.name); }
 		}
 
 		public Bounds bounds {

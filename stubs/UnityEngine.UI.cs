@@ -11,11 +11,7 @@ namespace UnityEngine.UI {
 
 		public Sprite overrideSprite {
 			get { return shown; }
-			set {
-				if (shown != value)
-					UnityPlayer.Print("[sprite] " + name + ": " + value?.name);
-				shown = value;
-			}
+			set { UnityPlayer.Show(ref shown, value, "[sprite] " + name + ": " + value?.name); }
 		}
 	}
 
@@ -25,11 +21,7 @@ namespace UnityEngine.UI {
 
 		public string text {
 			get { return shown; }
-			set {
-				if (shown != value)
-					UnityPlayer.Print("[text] " + name + ": " + value);
-				shown = value;
-			}
+			set { UnityPlayer.Show(ref shown, value, "[text] " + name + ": " + value); }
 		}
 	}
 }

@@ -42,13 +42,10 @@ namespace UnityEngine {
 
 		public static void Click(string objectName, string method, string arg) {
 			Step(() => {
-				GameObject go = Find(objectName);
-				MonoBehaviour target = go.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(method) != null);
-				if (target == null)
-					throw new MissingMethodException(objectName + " has no " + method);
-				MethodInfo m = target.GetType().GetMethod(method);
-				object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType)).ToArray();
-				Send(target, method, args);
+				MonoBehaviour target = Find(objectName).GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(method) != null)
+					?? throw new MissingMethodException(objectName + " has no " + method);
+				ParameterInfo[] parameters = target.GetType().GetMethod(method).GetParameters();
+				Send(target, method, parameters.Select(p => Convert.ChangeType(arg, p.ParameterType)).ToArray());
 			});
 		}
 
@@ -114,6 +111,13 @@ namespace UnityEngine {
 		internal static void Print(string line) {
 			if (!building)
 				Out.WriteLine(line);
+		}
+
+		/// <summary>Shows a new value, printing the line where it differs from the one shown.</summary>
+		internal static void Show<T>(ref T shown, T value, string line) {
+			if (!Equals(shown, value))
+				Print(line);
+			shown = value;
 		}
 
 		internal static void Destroy(GameObject go) {
@@ -191,7 +195,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls a script's method by name, private ones too, as Unity's messages do.</summary>
-		internal static bool Send(object target, string method, params object[] args) {
+		internal static void Send(object target, string method, params object[] args) {
 			var key = (target.GetType(), method, args.Length);
 			if (!methods.TryGetValue(key, out MethodInfo m)) {
 				for (Type t = target.GetType(); t != null && m == null; t = t.BaseType)
@@ -199,10 +203,8 @@ namespace UnityEngine {
 						.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 				methods[key] = m;
 			}
-			if (m == null)
-				return false;
-			Guard(() => m.Invoke(target, args));
-			return true;
+			if (m != null)
+				Guard(() => m.Invoke(target, args));
 		}
 
 		/// <summary>An exception in a script is printed as an error, and the frame goes on.</summary>
