@@ -1314,8 +1314,12 @@ public class AdvertisementsManager : MonoBehaviour
 
     void OnLevelFinishedLoading(Scene scene, LoadSceneMode mode)
     {
-        // The banner is shown only on these two scenes and hidden on every other one. It is still
-        // hidden before the first scene load fires this handler.
+        // The banner is shown only on these two scenes and hidden on every other one. The first
+        // scene's load fires this handler before Start creates the banner, which starts hidden.
+        if (adMob_Banner == null)
+        {
+            return;
+        }
         if (scene.name == Scenes.MINI_GAMES_SCENE || scene.name == Scenes.FREE_COINS_SCENE)
         {
             ShowAdMobBanner();

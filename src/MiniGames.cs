@@ -58,6 +58,8 @@ public class MiniGames: MonoBehaviour {
 			Application.OpenURL("https://play.google.com/store/apps/details?id=" + gameID);
 		} else if (Store == SelectStore.Amazon_Store){
 			Application.OpenURL("http://www.amazon.com/gp/mas/dl/android?p=" + gameID);
+		} else if (Store == SelectStore.App_Store){
+			Application.OpenURL("https://apps.apple.com/app/id" + gameID);
 		}
 	}
 

@@ -33,7 +33,7 @@ namespace UnityEngine {
 			scenes[name] = build;
 		}
 
-		/// <summary>Loads the first scene, which raises no sceneLoaded, and runs its first frame.</summary>
+		/// <summary>Loads the first scene and runs its first frame.</summary>
 		public static void Start(string firstScene) {
 			Advertisements.Advertisement.Initialize();
 			pendingScene = firstScene;
@@ -137,7 +137,6 @@ namespace UnityEngine {
 			pendingScene = null;
 			if (!scenes.TryGetValue(name, out Action build))
 				throw new ArgumentException("no scene " + name);
-			bool first = loadedLevelName == null;
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keep).ToList())
 				Remove(go, false);
 			loadedLevelName = name;
@@ -151,8 +150,7 @@ namespace UnityEngine {
 			Print("[scene] " + name + " loaded");
 			foreach (GameObject go in objects.Skip(count).Where(o => o.transform.parent == null).ToList())
 				Refresh(go);
-			if (!first)
-				SceneManager.Loaded(name);
+			SceneManager.Loaded(name);
 		}
 
 		static void Remove(GameObject go, bool shown) {

@@ -110,6 +110,7 @@ public class AdsTests {
 			load MainRoom
 			load FreeCoins
 			""");
+		Assert.DoesNotContain("[error]", screen[0]);
 		Assert.DoesNotContain("banner", screen[0] + screen[1]);
 		Assert.Contains("[ad] AdMob banner admob-banner shown", screen[2]);
 		Assert.Contains("[ad] AdMob banner admob-banner hidden", screen[3]);
