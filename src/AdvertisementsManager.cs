@@ -1003,9 +1003,8 @@ public class AdvertisementsManager : MonoBehaviour
         appNext_Interstitial.loadAd();
         appNext_Interstitial.onAdLoadedDelegate += AppNext_Interstitial_onAdLoadedDelegate;
         appNext_Interstitial.onAdClosedDelegate += AppNext_Interstitial_onAdClosedDelegate;
-        // The extra semicolons are empty statements and have no effect.
-        appNext_Interstitial.onAdErrorDelegate += AppNext_Interstitial_onAdErrorDelegate; ;
-        appNext_Interstitial.onAdOpenedDelegate += AppNext_Interstitial_onAdOpenedDelegate; ;
+        appNext_Interstitial.onAdErrorDelegate += AppNext_Interstitial_onAdErrorDelegate;
+        appNext_Interstitial.onAdOpenedDelegate += AppNext_Interstitial_onAdOpenedDelegate;
     }
 
     private void AppNext_Interstitial_onAdOpenedDelegate(appnext.Ad ad)
