@@ -27,8 +27,7 @@ public class FreeCoins: MonoBehaviour {
 
 	public void OnButton_FreeCoinsMiniGames(){
 
-		string previousLoadedLevel = Application.loadedLevelName;
-		PlayerPrefs.SetString (Scenes.PREVIOUS_LOADED_LEVEL, previousLoadedLevel);
+		PlayerPrefs.SetString (Scenes.PREVIOUS_LOADED_LEVEL, Application.loadedLevelName);
 		PlayerPrefs.Save ();
 
 		Application.LoadLevel (Scenes.MINI_GAMES_SCENE);

@@ -10,7 +10,7 @@ public class LocalNotification : MonoBehaviour {
 	void Start () {
 
 		// Keeps the screen from dimming while this scene runs.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
 		AndroidJavaObject currentActivity = new AndroidJavaObject("com.myawesomenotifications.AlarmReceiver");

@@ -38,7 +38,7 @@ public class MainScene : MonoBehaviour {
 		// A pressed toggle means muted. The next block applies the sprite and writes the same
 		// value back.
 		if(PlayerPrefs.GetInt("Sound") == 1){
-			GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().Play();
 			isTogglePressed=false;
 		}else{
 			isTogglePressed=true;
